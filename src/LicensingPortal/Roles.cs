@@ -1,0 +1,5 @@
+namespace LicensingPortal {
+	public static class RoleNames {
+		public const string SUPERUSER = "Superuser";
+	}
+}
