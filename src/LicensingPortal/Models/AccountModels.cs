@@ -8,6 +8,7 @@ using System.Security;
 using System.Web;
 using System.Web.Mvc;
 using LicensingPortal.Migrations;
+using CompareAttribute = System.ComponentModel.DataAnnotations.CompareAttribute;
 
 namespace LicensingPortal.Models
 {

@@ -489,4 +489,308 @@ namespace LicensingPortal.Jalremex.Licensing.LicenseService {
             return retVal.Body.GetLicenseRequestDetailsResult;
         }
     }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class PingRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="Ping", Namespace="https://services.jalremex.com/", Order=0)]
+        public PingRequestBody Body;
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute()]
+    public class PingRequestBody {
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class PingResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="PingResponse", Namespace="https://services.jalremex.com/", Order=0)]
+        public PingResponseBody Body;
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="https://services.jalremex.com/")]
+    public class PingResponseBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public Result PingResult;
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class IssueLicenseRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="IssueLicense", Namespace="https://services.jalremex.com/", Order=0)]
+        public IssueLicenseRequestBody Body;
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="https://services.jalremex.com/")]
+    public class IssueLicenseRequestBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public string LicenseType;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
+        public string CustomerName;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
+        public string CustomerCity;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=3)]
+        public string CustomerCountry;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=4)]
+        public string CustomerZip;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=5)]
+        public string Reseller;
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class IssueLicenseResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="IssueLicenseResponse", Namespace="https://services.jalremex.com/", Order=0)]
+        public IssueLicenseResponseBody Body;
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="https://services.jalremex.com/")]
+    public class IssueLicenseResponseBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public Result IssueLicenseResult;
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class IssueLicenseWithOverridesRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="IssueLicenseWithOverrides", Namespace="https://services.jalremex.com/", Order=0)]
+        public IssueLicenseWithOverridesRequestBody Body;
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="https://services.jalremex.com/")]
+    public class IssueLicenseWithOverridesRequestBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public string LicenseType;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
+        public string CustomerName;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
+        public string CustomerCity;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=3)]
+        public string CustomerCountry;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=4)]
+        public string CustomerZip;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=5)]
+        public string Reseller;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=6)]
+        public string Expiry;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=7)]
+        public string MaintenanceExpiry;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=8)]
+        public string Users;
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class IssueLicenseWithOverridesResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="IssueLicenseWithOverridesResponse", Namespace="https://services.jalremex.com/", Order=0)]
+        public IssueLicenseWithOverridesResponseBody Body;
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="https://services.jalremex.com/")]
+    public class IssueLicenseWithOverridesResponseBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public Result IssueLicenseWithOverridesResult;
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class IssueLicenseWithFieldsAsStringRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="IssueLicenseWithFieldsAsString", Namespace="https://services.jalremex.com/", Order=0)]
+        public IssueLicenseWithFieldsAsStringRequestBody Body;
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="https://services.jalremex.com/")]
+    public class IssueLicenseWithFieldsAsStringResponseBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public Result IssueLicenseWithFieldsAsStringResult;
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="https://services.jalremex.com/")]
+    public class IssueLicenseWithFieldsResponseBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public Result IssueLicenseWithFieldsResult;
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class ValidLicenseTypesRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="ValidLicenseTypes", Namespace="https://services.jalremex.com/", Order=0)]
+        public ValidLicenseTypesRequestBody Body;
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="https://services.jalremex.com/")]
+    public class ValidLicenseTypesResponseBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public ArrayOfString ValidLicenseTypesResult;
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="https://services.jalremex.com/")]
+    public class RetrieveExistingLicenseRequestBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public string SerialNumber;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
+        public string Reseller;
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class RetrieveExistingLicenseResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="RetrieveExistingLicenseResponse", Namespace="https://services.jalremex.com/", Order=0)]
+        public RetrieveExistingLicenseResponseBody Body;
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class GetLicenseDefaultsRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="GetLicenseDefaults", Namespace="https://services.jalremex.com/", Order=0)]
+        public GetLicenseDefaultsRequestBody Body;
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="https://services.jalremex.com/")]
+    public class GetLicenseDefaultsRequestBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public string LicenseType;
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class GetLicenseRequestDetailsResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="GetLicenseRequestDetailsResponse", Namespace="https://services.jalremex.com/", Order=0)]
+        public GetLicenseRequestDetailsResponseBody Body;
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="Result", Namespace="https://services.jalremex.com/")]
+    public class Result {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=0)]
+        public bool Status;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
+        public byte[] Data;
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="LicenseDefaults", Namespace="https://services.jalremex.com/")]
+    public class LicenseDefaults {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=0)]
+        public System.DateTime CurrentDate;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=1)]
+        public bool NonExpiring;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=2)]
+        public int ExpiryDays;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=3)]
+        public bool NonExpiringMaintenance;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=4)]
+        public int MaintenanceDays;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=5)]
+        public bool UnlimitedUsers;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=6)]
+        public int Users;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=7)]
+        public ArrayOfString FieldNames;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=8)]
+        public ArrayOfString FieldValues;
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="LicenseRequestDetails", Namespace="https://services.jalremex.com/")]
+    public class LicenseRequestDetails {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=0)]
+        public bool Success;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
+        public string Error;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
+        public string LicenseType;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=3)]
+        public string CustomerName;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=4)]
+        public string CustomerCity;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=5)]
+        public string CustomerCountry;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=6)]
+        public string CustomerZip;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=7)]
+        public int ExpiryDays;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=8)]
+        public int MaintenanceExpiryDays;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=9)]
+        public int Users;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=10)]
+        public ArrayOfString ExtraFieldNames;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=11)]
+        public ArrayOfString ExtraFieldValues;
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.CollectionDataContractAttribute(Name="ArrayOfString", Namespace="https://services.jalremex.com/", ItemName="string")]
+    public class ArrayOfString : System.Collections.Generic.List<string> {
+    }
 }

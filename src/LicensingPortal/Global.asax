@@ -1,0 +1,1 @@
+<%@ Application Inherits="LicensingPortal.MvcApplication" Language="C#" %>
