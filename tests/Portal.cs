@@ -24,6 +24,31 @@ namespace LicensingPortal.Tests
             }
         }
 
+        /// <summary>A new user, registered through the portal and logged in, with a Company when one is given.</summary>
+        public static Browser User(string company = null)
+        {
+            var browser = new Browser();
+            browser.UserName = Guid.NewGuid().ToString("N") + "@example.com";
+            browser.Post("/Account/Register", "UserName", browser.UserName, "Password", "secret1", "ConfirmPassword", "secret1");
+            if (company != null)
+            {
+                Superuser.Post("/Account/Configure", "UserName", browser.UserName, "Company", company, "SuperUser", "false", "AccessGroup", "");
+            }
+            return browser;
+        }
+
+        /// <summary>A superuser of the company "Acme", made as the README says.</summary>
+        public static readonly Browser Superuser = MakeSuperuser();
+
+        private static Browser MakeSuperuser()
+        {
+            var browser = User();
+            Run("sqlite3", string.Format("{0}/src/LicensingPortal/App_Data/Portal.db \"INSERT INTO UserRoles (UserName, RoleName) VALUES ('{1}', 'Superuser')\"",
+                Root, browser.UserName));
+            browser.Post("/Account/Configure", "UserName", browser.UserName, "Company", "Acme", "SuperUser", "true", "AccessGroup", "");
+            return browser;
+        }
+
         public void Dispose()
         {
             Run(Path.Combine(Root, "portal.sh"), "stop");
@@ -69,6 +94,7 @@ namespace LicensingPortal.Tests
         }
 
         public HttpResponseMessage Response { get; private set; }
+        public string UserName { get; set; }
 
         public string Get(string path)
         {
