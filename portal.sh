@@ -8,8 +8,13 @@ run=$top/.run
 
 site() # name, application root, nginx port, fastcgi port
 {
-    MONO_IOMAP=all fastcgi-mono-server4 --applications=/:$2 --socket=tcp:127.0.0.1:$4 > $run/$1.log 2>&1 &
-    echo $! > $run/$1.pid
+    for try in $(seq 1 30); do
+        # a port that was just given up can stay taken for a moment: try again while the server stops at once.
+        MONO_IOMAP=all fastcgi-mono-server4 --applications=/:$2 --socket=tcp:127.0.0.1:$4 > $run/$1.log 2>&1 &
+        echo $! > $run/$1.pid
+        sleep 2
+        kill -0 $! 2> /dev/null && break
+    done
     echo "server { listen 127.0.0.1:$3; location / { root $2; fastcgi_pass 127.0.0.1:$4;"
     echo "  include /etc/nginx/fastcgi_params; fastcgi_param PATH_INFO \"\"; fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name; } }"
 }
@@ -37,7 +42,10 @@ start)
 stop)
     [ -f $run/nginx.pid ] && kill $(cat $run/nginx.pid) && sleep 1
     for name in portal service; do
-        [ -f $run/$name.pid ] && kill -KILL $(cat $run/$name.pid)
+        if [ -f $run/$name.pid ]; then
+            kill -KILL $(cat $run/$name.pid) 2> /dev/null
+            while kill -0 $(cat $run/$name.pid) 2> /dev/null; do sleep 0.2; done
+        fi
     done
     rm -f $run/*.pid
     exit 0
