@@ -25,26 +25,30 @@ namespace LicensingPortal.Tests
         }
 
         /// <summary>A new user, registered through the portal and logged in, with a Company when one is given.</summary>
-        public static Browser User(string company = null)
+        public static Browser User(string company = null, string accessGroup = "")
         {
             var browser = new Browser();
             browser.UserName = Guid.NewGuid().ToString("N") + "@example.com";
             browser.Post("/Account/Register", "UserName", browser.UserName, "Password", "secret1", "ConfirmPassword", "secret1");
             if (company != null)
             {
-                Superuser.Post("/Account/Configure", "UserName", browser.UserName, "Company", company, "SuperUser", "false", "AccessGroup", "");
+                Superuser.Post("/Account/Configure", "UserName", browser.UserName, "Company", company, "SuperUser", "false", "AccessGroup", accessGroup);
             }
             return browser;
         }
 
         /// <summary>A superuser of the company "Acme", made as the README says.</summary>
-        public static readonly Browser Superuser = MakeSuperuser();
+        public static Browser Superuser
+        {
+            get { return superuser.Value; }
+        }
+
+        private static readonly Lazy<Browser> superuser = new Lazy<Browser>(MakeSuperuser);
 
         private static Browser MakeSuperuser()
         {
             var browser = User();
-            Run("sqlite3", string.Format("{0}/src/LicensingPortal/App_Data/Portal.db \"INSERT INTO UserRoles (UserName, RoleName) VALUES ('{1}', 'Superuser')\"",
-                Root, browser.UserName));
+            Sql(string.Format("INSERT INTO UserRoles (UserName, RoleName) VALUES ('{0}', 'Superuser');", browser.UserName));
             browser.Post("/Account/Configure", "UserName", browser.UserName, "Company", "Acme", "SuperUser", "true", "AccessGroup", "");
             return browser;
         }
@@ -60,6 +64,25 @@ namespace LicensingPortal.Tests
             {
                 process.WaitForExit();
                 return process.ExitCode;
+            }
+        }
+
+        /// <summary>Runs SQL on the portal's database with the sqlite3 command, as the README does.</summary>
+        public static string Sql(string sql)
+        {
+            var start = new ProcessStartInfo("sqlite3", Root + "/src/LicensingPortal/App_Data/Portal.db")
+            {
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true
+            };
+            using (var process = Process.Start(start))
+            {
+                process.StandardInput.WriteLine(sql);
+                process.StandardInput.Close();
+                var output = process.StandardOutput.ReadToEnd().Trim();
+                process.WaitForExit();
+                return output;
             }
         }
 
@@ -111,6 +134,32 @@ namespace LicensingPortal.Tests
             }
             Response = client.PostAsync(Url + path, new FormUrlEncodedContent(form)).Result;
             return Response.Content.ReadAsStringAsync().Result;
+        }
+
+        /// <summary>Issues a license of the type to the licensee company through the portal's form; the License PAK page.</summary>
+        public string Issue(string type, string licensee, params string[] fields)
+        {
+            var form = new List<string> { "Type", type, "IssuedTo.Company", licensee, "IssuedTo.City", "Springfield", "IssuedTo.Zip", "12345",
+                "IssuedTo.Country", "USA", "ExpiryDate", "", "MaintenanceExpiry", "2030-01-31", "UnlimitedUsers", "false", "Users", "25" };
+            form.AddRange(new[] { "AllAuthServers", "true" });
+            for (int i = 0; i < fields.Length; i += 2)
+            {
+                int at = form.IndexOf(fields[i]);
+                if (at >= 0 && at % 2 == 0)
+                {
+                    form[at + 1] = fields[i + 1];
+                }
+                else
+                {
+                    form.AddRange(new[] { fields[i], fields[i + 1] });
+                }
+            }
+            return Post("/License/Issue", form.ToArray());
+        }
+
+        public static string Serial(string html)
+        {
+            return Regex.Match(html, "<span id=\"serial\">([^<]*)</span>").Groups[1].Value;
         }
 
         public string Path
