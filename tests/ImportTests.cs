@@ -7,9 +7,9 @@ namespace LicensingPortal.Tests
     [Collection("Portal")]
     public class ImportTests
     {
-        private static string Pak(Browser user, string type)
+        private static string Pak(Browser user, string type, params string[] fields)
         {
-            return WebUtility.HtmlDecode(Regex.Match(user.Issue(type, "Globex"), "<pre>([^<]*)</pre>").Groups[1].Value);
+            return WebUtility.HtmlDecode(Regex.Match(user.Issue(type, "Globex", fields), "<pre>([^<]*)</pre>").Groups[1].Value);
         }
 
         [Fact]
@@ -18,7 +18,7 @@ namespace LicensingPortal.Tests
             var user = Portal.User("Widgets");
 
             var html = user.Post("/License/Import", "LicensePAK", Pak(user, "Enterprise Manager Professional"));
-            Assert.Contains("Issue a Enterprise Manager Professional license", html);
+            Assert.Contains("Issue a license: Enterprise Manager Professional", html);
             Assert.Contains("name=\"IssuedTo.Company\" type=\"text\" value=\"Globex\"", html);
             Assert.Contains("name=\"Users\" type=\"text\" value=\"25\"", html);
 
@@ -28,11 +28,16 @@ namespace LicensingPortal.Tests
 
             var pak = Pak(user, "Password Reset").Replace("#Format: 2", "#Format: 1") + "#Value: #UNITS 42\n";
             html = user.Post("/License/Import", "LicensePAK", pak);
-            Assert.Contains("Issue a Password Reset license", html);
+            Assert.Contains("Issue a license: Password Reset", html);
             Assert.Contains("name=\"Users\" type=\"text\" value=\"42\"", html);
 
             html = user.Post("/License/Import", "LicensePAK", Pak(user, "Extended SEM trial license"));
             Assert.Contains("name=\"Type\" type=\"hidden\" value=\"Extended SEM trial license\"", html);
+
+            html = user.Post("/License/Import", "LicensePAK", Pak(user, "Custom SEM license", "Modules", "Event Log", "Contact", "sales@globex.example"));
+            Assert.Contains("Issue a custom SEM license", html);
+            Assert.Contains("name=\"Modules\" value=\"Event Log\"", html);
+            Assert.Contains("value=\"sales@globex.example\"", html);
         }
 
         [Fact]

@@ -62,7 +62,7 @@ namespace LicensingPortal.Tests
             Assert.StartsWith("#Product: JALREMEX Enterprise Manager", text);
 
             var html = user.Get("/License/Reissue/" + serial);
-            Assert.Contains("Issue a Enterprise Manager Professional license", html);
+            Assert.Contains("Issue a license: Enterprise Manager Professional", html);
             Assert.Contains("name=\"IssuedTo.Company\" type=\"text\" value=\"Initech\"", html);
             Assert.Contains("name=\"Users\" type=\"text\" value=\"30\"", html);
 
