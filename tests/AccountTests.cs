@@ -20,13 +20,17 @@ namespace LicensingPortal.Tests
         }
 
         [Fact]
-        public void RegisterRefusesAMismatchedConfirmationAndAShortPassword()
+        public void RegisterRefusesAMismatchedConfirmationAShortPasswordAndATakenName()
         {
             var html = new Browser().Post("/Account/Register", "UserName", "someone@example.com", "Password", "secret1", "ConfirmPassword", "secret2");
             Assert.Contains("The password and confirmation password do not match.", html);
 
             html = new Browser().Post("/Account/Register", "UserName", "someone@example.com", "Password", "abc", "ConfirmPassword", "abc");
             Assert.Contains("The Password must be at least 6 characters long.", html);
+
+            var taken = Portal.User().UserName;
+            html = new Browser().Post("/Account/Register", "UserName", taken, "Password", "secret1", "ConfirmPassword", "secret1");
+            Assert.Contains("User name already exists. Please enter a different user name.", html);
         }
 
         [Fact]

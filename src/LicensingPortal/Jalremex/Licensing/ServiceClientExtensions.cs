@@ -3,7 +3,7 @@ using System.ServiceModel;
 
 namespace LicensingPortal.Jalremex.Licensing
 {
-    public static class ClientCredentials
+    public static class ServiceClientExtensions
     {
         /// <summary>
         /// Sets the credentials of a license service client from the portal's settings.
