@@ -19,6 +19,10 @@ namespace LicensingPortal.Stubs
 
         public static void Initialize(NameValueCollection config)
         {
+            if (connectionString != null)
+            {
+                return; // the three providers share the one database: its tables are made once.
+            }
             connectionString = ConfigurationManager.ConnectionStrings[config["connectionStringName"]].ConnectionString;
             Execute("CREATE TABLE IF NOT EXISTS Users (UserName TEXT PRIMARY KEY COLLATE NOCASE, PasswordHash TEXT NOT NULL, " +
                 "Salt TEXT NOT NULL, Created TEXT NOT NULL, LastActive TEXT NOT NULL, LockedOut INTEGER NOT NULL DEFAULT 0)");
