@@ -41,6 +41,10 @@ namespace LicensingPortal.Tests
             Assert.Equal("/Account/Login", user.Path);
 
             Portal.Superuser.Post("/Account/Configure", "UserName", user.UserName, "Company", "Widgets", "SuperUser", "false", "AccessGroup", "");
+            user.Get("/License");
+            Assert.Equal("/Account/Login", user.Path);
+
+            Portal.Superuser.Configure(user.UserName, "Widgets", "false", "");
             var html = user.Get("/License");
             Assert.Equal("/", user.Path);
             Assert.Contains("Company: Widgets", html);

@@ -32,7 +32,7 @@ namespace LicensingPortal.Tests
             browser.Post("/Account/Register", "UserName", browser.UserName, "Password", "secret1", "ConfirmPassword", "secret1");
             if (company != null)
             {
-                Superuser.Post("/Account/Configure", "UserName", browser.UserName, "Company", company, "SuperUser", "false", "AccessGroup", accessGroup);
+                Superuser.Configure(browser.UserName, company, "false", accessGroup);
             }
             return browser;
         }
@@ -49,7 +49,7 @@ namespace LicensingPortal.Tests
         {
             var browser = User();
             Sql(string.Format("INSERT INTO UserRoles (UserName, RoleName) VALUES ('{0}', 'Superuser');", browser.UserName));
-            browser.Post("/Account/Configure", "UserName", browser.UserName, "Company", "Acme", "SuperUser", "true", "AccessGroup", "");
+            browser.Configure(browser.UserName, "Acme", "true", "");
             return browser;
         }
 
@@ -134,6 +134,13 @@ namespace LicensingPortal.Tests
             }
             Response = client.PostAsync(Url + path, new FormUrlEncodedContent(form)).Result;
             return Response.Content.ReadAsStringAsync().Result;
+        }
+
+        /// <summary>Posts the user's Configure form, with the anti-forgery token of the form as the portal gives it.</summary>
+        public string Configure(string userName, string company, string superUser, string accessGroup)
+        {
+            var token = Regex.Match(Get("/Account/Configure?userName=" + userName), "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]*)\"").Groups[1].Value;
+            return Post("/Account/Configure", "__RequestVerificationToken", token, "UserName", userName, "Company", company, "SuperUser", superUser, "AccessGroup", accessGroup);
         }
 
         /// <summary>Issues a license of the type to the licensee company through the portal's form; the License PAK page.</summary>

@@ -24,7 +24,7 @@ namespace LicensingPortal.Tests
             var user = Portal.User(company);
             for (int i = 0; i < 11; i++)
             {
-                user.Issue(i == 0 ? "Password Reset" : "Enterprise Manager Standard", i == 0 ? "Initech" : "Globex");
+                user.Issue(i == 0 ? "Password Reset" : "Enterprise Manager Standard", i == 0 ? "Initech, Inc" : "Globex");
             }
 
             Assert.Contains("1 to 10 of 11", Search(user));
@@ -32,6 +32,7 @@ namespace LicensingPortal.Tests
             var html = Search(user, "IssuedTo.Company", "initech");
             Assert.Contains("1 to 1 of 1", html);
             Assert.Contains("Password Reset", html);
+            Assert.Contains("Initech, Inc, Springfield, 12345, USA", html);
             Assert.Contains("1 to 10 of 10", Search(user, "Type", "Enterprise Manager Standard", "IssuedAfter", DateTime.Today.AddDays(-1).ToString("dd-MMM-yyyy")));
             Assert.Contains("0 of 0", Search(user, "IssuedBefore", DateTime.Today.AddDays(-1).ToString("dd-MMM-yyyy")));
             Assert.Contains("The issue dates could not be read", Search(user, "IssuedAfter", "yesterday"));

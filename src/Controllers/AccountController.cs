@@ -94,6 +94,7 @@ namespace LicensingPortal.Controllers
         }
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         [Authorize(Roles = RoleNames.SUPERUSER)]
         public ActionResult Configure(ConfigureModel model)
         {
