@@ -202,18 +202,18 @@ namespace LicensingPortal.Controllers
 
         private static void FindDeltaArrays(IEnumerable<string> original, IEnumerable<string> updated, ref IEnumerable<string> added, ref IEnumerable<string> removed)
         {
-            HashSet<string> temp1 = new HashSet<string>(original);
-            HashSet<string> temp2 = new HashSet<string>(updated);
+            HashSet<string> removedSet = new HashSet<string>(original);
+            HashSet<string> addedSet = new HashSet<string>(updated);
             foreach (string s in updated)
             {
-                temp1.Remove(s);
+                removedSet.Remove(s);
             }
             foreach (string s in original)
             {
-                temp2.Remove(s);
+                addedSet.Remove(s);
             }
-            added = temp2;
-            removed = temp1;
+            added = addedSet;
+            removed = removedSet;
         }
 
         public ActionResult DeleteFilter(int id)

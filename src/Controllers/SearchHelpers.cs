@@ -8,9 +8,9 @@ namespace LicensingPortal.Controllers
     internal static class SearchHelpers
     {
         public static OptionalIssuedToModel AsOptionalModel(this string licenseIssuedTo) {
-            var x = licenseIssuedTo.Split(',');
-            var c = Math.Max(x.Length - 3, 1);
-            return new OptionalIssuedToModel { Company = string.Join(",", x, 0, c), City = x.ElementAtOrDefault(c), Zip = x.ElementAtOrDefault(c + 1), Country = x.ElementAtOrDefault(c + 2) };
+            var parts = licenseIssuedTo.Split(',');
+            var companyParts = Math.Max(parts.Length - 3, 1);
+            return new OptionalIssuedToModel { Company = string.Join(",", parts, 0, companyParts), City = parts.ElementAtOrDefault(companyParts), Zip = parts.ElementAtOrDefault(companyParts + 1), Country = parts.ElementAtOrDefault(companyParts + 2) };
         }
 
         public static string GetOrEmpty(this IDictionary<string, string> dict, string key) {
