@@ -50,8 +50,7 @@ namespace LicensingPortal.Controllers
                 .Select(a => new GroupedSelectListItem { Value = a.type, Text = a.type, GroupKey = a.typeGroup, GroupName = a.typeGroup })
                 ;
 
-            var types = query.ToList();
-            model.Types = types;
+            model.Types = query.ToList();
         }
 
         [HttpGet]
@@ -102,8 +101,6 @@ namespace LicensingPortal.Controllers
 
         private void LoadLicenseDefaults(LicenseModel model, LicenseServiceSoapClient client, bool includingFields)
         {
-            var licenseType = model.Type;
-
             // can't just clear everything, as we might be pre-populating with values from an existing license.
             ModelState.Clear();
 
